@@ -18,6 +18,10 @@ namespace SmallBasicDerivedCSharp_81C716C58B4C4EADA07EA50C95C862A1
         static Primitive j;
         static Primitive k;
         static Primitive espinhoc2;
+        static void Main()
+        {
+            _Main();
+        }
         internal static void _Main()
         {
             Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
@@ -190,6 +194,7 @@ namespace SmallBasicDerivedCSharp_81C716C58B4C4EADA07EA50C95C862A1
                     }
                     if (level == 2)
                     {
+                        espinhoc2 = "No";
                         if (y == 0 || y == 1 || y == 2 || y == 3)
                         {
                             espinhoc2 = "Yes";
@@ -208,7 +213,7 @@ namespace SmallBasicDerivedCSharp_81C716C58B4C4EADA07EA50C95C862A1
                             executarjogo = "No";
                         }
                     }
-                    if (x == 10 && y == 0)
+                    if ((level == 1 && x == 10 || level == 2 && x == 6) && y == 0)
                     {
                         TextWindow.Clear();
                         TextWindow.WriteLine(" ");
