@@ -130,7 +130,7 @@ namespace SmallBasicDerivedCSharp_81C716C58B4C4EADA07EA50C95C862A1
                     TextWindow.Read();
                 }
                 fimdejogo = "No";
-                turnos = 100000000;
+                turnos = 10;
                 x = 0;
                 y = 0;
                 s = 9;
@@ -227,6 +227,10 @@ namespace SmallBasicDerivedCSharp_81C716C58B4C4EADA07EA50C95C862A1
                         executarjogo = "Yes";
                         fimdejogo = "Yes";
                         level = level + 1;
+                        if (level == 3)
+                        {
+                            executarjogo = "No";
+                        }
                         if (level == 2)
                         {
                             TextWindow.Clear();

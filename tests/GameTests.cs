@@ -10,22 +10,35 @@ namespace Limited.Tests
     public class GameTests
     {
         [Fact]
-        public void LevelOneMovesSpendTurnsAndItsFinishLeadsToLevelTwo()
+        public void LevelOnesFinishOnTheLastTurnLeadsToLevelTwo()
         {
             using (var game = new Game())
             {
-                game.Type("", "", "", "", "", "x", "w", "s", "a", "d");
+                game.Type("", "", "", "", "", "x", "d", "d", "d", "d", "d", "d", "d", "d", "d", "d");
                 game.See(" \n           C\n");
-                game.See("Turnos: 100000000    /    Cordenada: X - 0 e Y - 0");
-                game.See("Turnos: 99999999    /    Cordenada: X - 0 e Y - -1");
-                game.See("Turnos: 99999998    /    Cordenada: X - 0 e Y - 0");
-                game.See("Turnos: 99999997    /    Cordenada: X - -1 e Y - 0");
-                game.See("Turnos: 99999996    /    Cordenada: X - 0 e Y - 0");
-                game.Type("d", "d", "d", "d", "d", "d", "d", "d", "d", "d");
-                game.See("Cordenada: X - 10 e Y - 0");
+                game.See("Turnos: 10    /    Cordenada: X - 0 e Y - 0");
+                game.See("Turnos: 9    /    Cordenada: X - 1 e Y - 0");
+                game.See("Turnos: 0    /    Cordenada: X - 10 e Y - 0");
                 game.See("- VOCÊ PASSOU -");
                 game.Type("");
                 game.See("- NIVEL 2 -");
+            }
+        }
+
+        [Fact]
+        public void EachMoveSpendsATurnAndTheLastOneLoses()
+        {
+            using (var game = new Game())
+            {
+                game.Type("", "", "", "", "", "w", "s", "a", "d", "w", "s", "a", "d", "w", "s");
+                game.See("Turnos: 9    /    Cordenada: X - 0 e Y - -1");
+                game.See("Turnos: 8    /    Cordenada: X - 0 e Y - 0");
+                game.See("Turnos: 7    /    Cordenada: X - -1 e Y - 0");
+                game.See("Turnos: 6    /    Cordenada: X - 0 e Y - 0");
+                game.See("Turnos: 0    /    Cordenada: X - 0 e Y - 0");
+                game.See("VOCÊ PERDEU");
+                game.Type("");
+                Assert.True(game.Ends());
             }
         }
 
@@ -45,13 +58,15 @@ namespace Limited.Tests
         }
 
         [Fact]
-        public void LevelTwoIsPassedAtTheFinishItShows()
+        public void LevelTwoIsPassedAtTheFinishItShowsAndTheGameEnds()
         {
             using (var game = Game.AtLevelTwo())
             {
                 game.Type("w", "d", "d", "d", "d", "s", "d", "d");
                 game.See("Cordenada: X - 6 e Y - 0");
                 game.See("- VOCÊ PASSOU -");
+                game.Type("", "");
+                Assert.True(game.Ends());
             }
         }
 
@@ -63,7 +78,8 @@ namespace Limited.Tests
                 game.Type("s", "s", "s", "s", "s", "d", "d", "d", "d");
                 game.See("Cordenada: X - 3 e Y - 5");
                 game.See("Cordenada: X - 4 e Y - 5");
-                Assert.DoesNotContain("VOCÊ PERDEU", game.Output());
+                var shown = game.Output();
+                Assert.DoesNotContain("VOCÊ PERDEU", shown.Substring(shown.IndexOf("- NIVEL 2 -")));
             }
         }
     }
