@@ -1,5 +1,5 @@
 using Microsoft.SmallBasic.Library;
-namespace SmallBasicDerivedCSharp_81C716C58B4C4EADA07EA50C95C862A1
+namespace Limited
 {
     sealed class _SmallBasicProgram
     {
